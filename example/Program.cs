@@ -120,15 +120,64 @@ public static class island {
 			part.AddComponent<MeshRenderer>();
 		}
 
-		// The final boss; its corridors, projectiles and weak points are set by the fight's scene.
+		// The final boss: its stops in the two corridors (each with a bossLocation trigger), the
+		// tiles that report the player, the field with its four waves of targets, two weak points,
+		// two projectiles and a pellet.
 		GameObject fBoss = make("FinalBossParent");
+		fBoss.transform.position = new Vector3(0, 0, 100);
 		fBoss.AddComponent<SphereCollider>();
-		make("finalBoss", fBoss);
+		make("finalBoss", fBoss).transform.position = new Vector3(0, 0, 100);
 		finalBoss fb = fBoss.AddComponent<finalBoss>();
-		fb.xStops = new GameObject[0];
-		fb.yStops = new GameObject[0];
-		fb.projectiles = new GameObject[0];
-		fb.weakPoints = new GameObject[0];
+		fb.speed = 5;
+		fb.xStops = new GameObject[3];
+		fb.yStops = new GameObject[3];
+		for (int i = 0; i < 3; i++) {
+			fb.xStops[i] = make("xStop" + i);
+			fb.xStops[i].transform.position = new Vector3(10 - 10 * i, 0, 120);
+			fb.yStops[i] = make("yStop" + i);
+			fb.yStops[i].transform.position = new Vector3(20, 0, 110 - 10 * i);
+			make("xTile" + i).AddComponent<bossSensor>().num = i;
+			bossSensor yTile = make("yTile" + i).AddComponent<bossSensor>();
+			yTile.XOrY = true;
+			yTile.num = i;
+			fb.xStops[i].AddComponent<bossLocation>();
+			fb.yStops[i].AddComponent<bossLocation>();
+		}
+		GameObject field = make("bossField");
+		field.AddComponent<MeshRenderer>();
+		field.AddComponent<SphereCollider>();
+		bossField bf = field.AddComponent<bossField>();
+		GameObject[][] waves = { bf.Atargets = new GameObject[4], bf.Btargets = new GameObject[4],
+			bf.Ctargets = new GameObject[4], bf.Dtargets = new GameObject[4] };
+		for (int w = 0; w < 4; w++) {
+			for (int i = 0; i < 4; i++) {
+				waves[w][i] = make("fieldTarget" + "ABCD"[w] + i);
+				waves[w][i].AddComponent<targetScript>();
+				waves[w][i].SetActive(w == 0);
+			}
+		}
+		fb.weakPoints = new GameObject[2];
+		for (int i = 0; i < 2; i++) {
+			fb.weakPoints[i] = make("bossWeakPoint" + i);
+			fb.weakPoints[i].AddComponent<MeshRenderer>();
+			sounds(fb.weakPoints[i], 1);
+			MBWeakPoint wp = fb.weakPoints[i].AddComponent<MBWeakPoint>();
+			wp.colors = new Texture2D[0];
+			wp.hitPoints = 2;
+			wp.finalBoss = true;
+		}
+		fb.projectiles = new GameObject[2];
+		for (int i = 0; i < 2; i++) {
+			fb.projectiles[i] = make("bossProjectile" + i);
+			fb.projectiles[i].AddComponent<MeshRenderer>();
+			sounds(fb.projectiles[i], 1);
+			bossProjectile bp = fb.projectiles[i].AddComponent<bossProjectile>();
+			bp.direction = 2 * i;
+			bp.tex = new Texture2D[] { new Texture2D(1, 1), new Texture2D(1, 1), new Texture2D(1, 1) };
+		}
+		GameObject spit = make("bossSpit");
+		sounds(spit, 1);
+		spit.AddComponent<bossSpit>().boss = GameObject.Find("finalBoss");
 		r.fBoss = fBoss;
 	}
 
