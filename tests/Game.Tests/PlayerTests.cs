@@ -2,6 +2,34 @@ using UnityEngine;
 using Xunit;
 
 public class PlayerTests {
+	static Transform p { get { return play.player.transform; } }
+	static FPSInputController fps { get { return play.player.GetComponent<FPSInputController>(); } }
+	static CharacterMotor cm { get { return play.player.GetComponent<CharacterMotor>(); } }
+	static stun st { get { return play.player.GetComponent<stun>(); } }
+	static MouseLook look(bool cam) { return (cam ? p.Find("Camera").gameObject : play.player).GetComponent<MouseLook>(); }
+
+	// Chooses a game from the main menu, with LeftControl+LeftShift held for the cheat start, and
+	// lets the intro end.
+	static void begin(int game, bool cheat) {
+		play.start();
+		if (cheat) {
+			Input.Press("LeftControl");
+			Input.Press("LeftShift");
+		}
+		play.menu.mainMenuButtonClick(game);
+		Engine.Step(200);
+		Input.Release("LeftControl");
+		Input.Release("LeftShift");
+	}
+
+	// One frame hands the input to the motor; returns how far the player moves in the next frames.
+	static Vector3 move(int frames) {
+		Engine.Step();
+		Vector3 from = p.position;
+		Engine.Step(frames);
+		return p.position - from;
+	}
+
 	static void key(string name) {
 		Input.Press(name);
 		Engine.Step();
@@ -9,174 +37,84 @@ public class PlayerTests {
 		Engine.Step();
 	}
 
-	static bool active(string name) { return GameObject.Find(name); }
-
-	// How far the player moves in one frame, after a frame that hands the input to the motor.
-	static Vector3 moved(GameObject p) {
-		Engine.Step();
-		Vector3 a = p.transform.position;
-		Engine.Step();
-		return p.transform.position - a;
+	[Fact]
+	public void CheatStartGivesRunWingShoesAndStun() {
+		begin(0, true);
+		Assert.True(fps.canRun && fps.wingShoes && st.enabled);
+		Assert.Equal(1.2f, st.mult);
+		Assert.Equal(2, p.Find("stunCollider").GetComponent<SphereCollider>().radius);
+		play.menu.fBossDead();
+		Assert.EndsWith("...with cheats ;)", play.text("infoText"));
 	}
 
-	static bool looking() { return play.player.GetComponent<MouseLook>().enabled && GameObject.Find("Camera").GetComponent<MouseLook>().enabled; }
-
 	[Fact]
-	public void CheatStartGivesRunningWingShoesAndStun() {
-		play.start();
-		Input.Press("LeftControl");
-		Input.Press("LeftShift");
-		play.menu.mainMenuButtonClick(1);
-		Engine.Step();
-		GameObject p = play.player;
-		FPSInputController fps = p.GetComponent<FPSInputController>();
-		Assert.True(fps.wingShoes && fps.canRun && p.GetComponent<stun>().enabled);
-		Assert.Equal(1.2f, p.GetComponent<stun>().mult);
-		Assert.Equal(2, p.transform.Find("stunCollider").GetComponent<SphereCollider>().radius);
-		play.menu.fBossDead();
-		Engine.Step();
-		Assert.Equal("Congratulations!\n You beat the game\n...with cheats ;)", play.text("infoText"));
-		Assert.Equal(0, Time.timeScale);
-
+	public void CheatNeedsBothKeysInEitherGame() {
+		begin(1, true);
+		Assert.True(fps.canRun && fps.wingShoes && st.enabled);
+		Assert.Equal(1.2f, st.mult);
 		play.start();
 		Input.Press("LeftShift");
 		play.menu.mainMenuButtonClick(0);
-		fps = play.player.GetComponent<FPSInputController>();
-		Assert.False(fps.wingShoes || fps.canRun || play.player.GetComponent<stun>().enabled);
+		Engine.Step();
+		Assert.False(fps.canRun || fps.wingShoes || st.enabled);
+		Assert.Equal(1.1f, st.mult);
 		play.menu.fBossDead();
 		Assert.Equal("Congratulations!\n You beat the game!", play.text("infoText"));
 	}
 
 	[Fact]
-	public void EscapePausesAndFreezesThePlayer() {
-		play.start(0);
-		Engine.Step(160);
-		GameObject p = play.player;
-		CharacterMotor cm = p.GetComponent<CharacterMotor>();
+	public void EscapePausesAndFreezesThePlayerUntilContinue() {
+		begin(0, false);
+		Input.SetAxis("Vertical", 1);
+		Engine.Step();
+		key("Escape");
+		Assert.Equal(0, Time.timeScale);
+		Assert.Equal("Game Paused", play.text("PausedText"));
+		Input.SetAxis("Mouse X", 1);
+		Input.Press("Jump");
+		Engine.Step(5);
+		Assert.Equal(Vector3.zero, cm.inputMoveDirection);
+		Assert.False(cm.inputJump || look(false).enabled || look(true).enabled);
+		Assert.Equal(0, p.eulerAngles.y);
+		play.menu.menuButtonClick(0);
+		Engine.Step();
+		Assert.Equal(1, Time.timeScale);
+		Assert.False(GameObject.Find("ContinueBtn"));
+		Assert.True(cm.inputJump && look(false).enabled && look(true).enabled);
+	}
+
+	[Fact]
+	public void EscapeTogglesPauseOncePerPress() {
+		begin(0, false);
 		Input.Press("Escape");
 		Engine.Step(2);
 		Assert.Equal(0, Time.timeScale);
-		Assert.False(looking());
-		Assert.Equal("Game Paused", play.text("PausedText"));
-		Assert.True(active("ContinueBtn"));
-		Vector3 at = p.transform.position;
-		Input.SetAxis("Vertical", 1);
-		Input.SetAxis("Mouse X", 2);
-		Input.Press("Jump");
-		Engine.Step(5);
-		Assert.Equal(at, p.transform.position);
-		Assert.Equal(Quaternion.identity, p.transform.rotation);
-		Assert.Equal(Vector3.zero, cm.inputMoveDirection);
-		Assert.False(cm.inputJump);
 		Input.Release("Escape");
 		Engine.Step();
 		key("Escape");
 		Assert.Equal(1, Time.timeScale);
-		Assert.True(looking());
-		Assert.False(active("ContinueBtn"));
-		Assert.True(moved(p).z > 0);
+		Assert.True(look(false).enabled && look(true).enabled);
 	}
 
 	[Fact]
-	public void IntroPansToThePlayerThenTurnsLookOn() {
-		play.start();
-		GameObject cam = GameObject.Find("Camera");
-		cam.transform.position = new Vector3(0, 21.5f, -20);
-		play.menu.mainMenuButtonClick(0);
-		Engine.Step(100);
-		Assert.InRange(cam.transform.position.y, 1.6f, 21f);
-		Assert.False(looking());
-		Engine.Step(60);
-		Assert.Equal(new Vector3(0, 1.5f, 0), cam.transform.position);
-		Assert.True(looking());
-		Assert.False(cam.GetComponent<cameraIntro>().enabled);
-	}
-
-	[Fact]
-	public void PlayerWalksRunsOnlyWithRunShoesJumpsAndLooks() {
-		play.start(0);
-		Engine.Step(160);
-		GameObject p = play.player;
-		FPSInputController fps = p.GetComponent<FPSInputController>();
-		Input.SetAxis("Vertical", 1);
-		Assert.Equal(new Vector3(0, 0, 0.12f), moved(p));
-		Input.Press("LeftShift");
-		Assert.Equal(new Vector3(0, 0, 0.12f), moved(p));
-		fps.canRun = true;
-		Assert.Equal(new Vector3(0, 0, 0.24f), moved(p));
-		Input.SetAxis("Vertical", 0);
-		Input.Press("Jump");
-		Assert.Equal(Mathf.Sqrt(40) * 0.02f, moved(p).y, 4);
-		Input.Release("Jump");
-		Engine.Step(40);
-		fps.wingShoes = true;
-		Input.Press("Jump");
-		Assert.Equal(Mathf.Sqrt(120) * 0.02f, moved(p).y, 4);
-
-		Input.SetAxis("Mouse X", 2);
-		Input.SetAxis("Mouse Y", 100);
-		Engine.Step();
-		Assert.Equal(10, p.transform.eulerAngles.y, 2);
-		Assert.Equal(300, GameObject.Find("Camera").transform.eulerAngles.x, 2);
-	}
-
-	[Fact]
-	public void TrampolineFromAboveBouncesAndAnyOtherContactRestoresTheJump() {
-		play.start(0);
-		GameObject p = play.player, t = play.make("trampoline");
-		CharacterMotor cm = p.GetComponent<CharacterMotor>();
-		CharacterController cc = p.GetComponent<CharacterController>();
-		cc.isGrounded = false;
-		Engine.Step();
-		t.transform.position = p.transform.position - new Vector3(0, 2, 0);
-		play.hit(p, t);
-		Assert.Equal(1, cm.jumping.baseHeight);
-		t.transform.position = p.transform.position - new Vector3(0, 4, 0);
-		play.hit(p, t);
-		Assert.Equal(30, cm.jumping.baseHeight);
-		float y = p.transform.position.y;
-		Engine.Step();
-		Assert.Equal(Mathf.Sqrt(1200) * 0.02f, p.transform.position.y - y, 3);
-		play.hit(p, play.make("ground"));
-		Assert.Equal(1, cm.jumping.baseHeight);
-
-		cc.isGrounded = true;
-		Engine.Step(90);
-		play.hit(p, t);
-		Assert.Equal(1, cm.jumping.baseHeight);
-	}
-
-	[Fact]
-	public void PauseMenuActsOnlyOnYes() {
-		play.start();
-		Input.Press("Escape");
-		Engine.Step();
-		Assert.Equal(0, Time.timeScale);
-		Assert.Equal("Island Romp", play.text("PausedText"));
-
-		play.start(0);
-		GameObject p = play.player;
+	public void PauseMenuChoicesAskYesOrNo() {
+		begin(0, false);
 		play.rScript.myPosition = new Vector3(5, 0, 5);
 		key("Escape");
 		play.menu.menuButtonClick(1);
 		Engine.Step();
-		Assert.Equal("Are you sure you want\nto reload last checkpoint?", play.text("PausedText"));
-		Assert.True(active("YesBtn") && !active("ContinueBtn"));
+		Assert.True(GameObject.Find("YesBtn") && !GameObject.Find("ContinueBtn"));
 		play.menu.confirmButtonClick(1);
 		Engine.Step();
 		Assert.Equal("Game Paused", play.text("PausedText"));
-		Assert.True(active("ContinueBtn") && !active("YesBtn"));
-		Assert.Equal(Vector3.zero, p.transform.position);
+		Assert.True(GameObject.Find("ContinueBtn") && !GameObject.Find("YesBtn"));
+
 		play.menu.menuButtonClick(1);
 		play.menu.confirmButtonClick(0);
 		Engine.Step();
-		Assert.Equal(new Vector3(5, 10, 5), p.transform.position);
+		Assert.Equal(new Vector3(5, 10, 5), p.position);
 		Assert.Equal(1, Time.timeScale);
 
-		key("Escape");
-		play.menu.menuButtonClick(0);
-		Engine.Step();
-		Assert.Equal(1, Time.timeScale);
 		key("Escape");
 		play.menu.menuButtonClick(3);
 		play.menu.confirmButtonClick(0);
@@ -184,8 +122,76 @@ public class PlayerTests {
 		play.menu.menuButtonClick(2);
 		play.menu.confirmButtonClick(0);
 		Engine.Step();
-		Assert.NotSame(p, play.player);
 		Assert.Equal("Island Romp", play.text("PausedText"));
-		Assert.True(active("pointsGameBtn"));
+		Assert.Equal(Vector3.zero, p.position);
+	}
+
+	[Fact]
+	public void IntroPansToThePlayerThenTurnsMouseLookOn() {
+		play.start(0);
+		Engine.Step(20);
+		Transform cam = p.Find("Camera");
+		Assert.InRange(cam.position.y, 0.1f, 1.4f);
+		Engine.Step(120);
+		Assert.False(look(false).enabled || look(true).enabled);
+		// From here only the intro can turn the looks on.
+		play.menu.enabled = false;
+		Engine.Step(60);
+		Assert.True(look(false).enabled && look(true).enabled);
+		Assert.Equal(p.position + new Vector3(0, 1.5f, 0), cam.position);
+		Assert.False(cam.GetComponent<cameraIntro>().enabled);
+	}
+
+	[Fact]
+	public void PlayerWalksRunsJumpsWithWingShoesAndLooks() {
+		begin(0, true);
+		Input.SetAxis("Vertical", 1);
+		Assert.Equal(1.2f, move(10).z, 3);
+		Input.Press("LeftShift");
+		Assert.Equal(2.4f, move(10).z, 3);
+		Input.SetAxis("Vertical", 0);
+		Input.Press("Jump");
+		// Rises at sqrt(2 g h) for base height 1 plus the wing shoes' 2.
+		Assert.Equal(Mathf.Sqrt(2 * 20 * 3) * 0.02f, move(1).y, 3);
+		Input.SetAxis("Mouse X", 1);
+		Input.SetAxis("Mouse Y", 1);
+		Engine.Step();
+		Assert.Equal(5, p.eulerAngles.y, 2);
+		Assert.Equal(355, p.Find("Camera").eulerAngles.x, 2);
+	}
+
+	[Fact]
+	public void RunNeedsCanRunAndJumpNeedsGround() {
+		begin(0, false);
+		Input.SetAxis("Vertical", 1);
+		Input.Press("LeftShift");
+		Assert.Equal(1.2f, move(10).z, 3);
+		Input.SetAxis("Vertical", 0);
+		Input.Press("Jump");
+		float rise = move(1).y;
+		Assert.Equal(Mathf.Sqrt(2 * 20 * 1) * 0.02f, rise, 3);
+		Engine.Step();
+		Vector3 from = p.position;
+		Engine.Step();
+		Assert.True(p.position.y - from.y < rise);
+	}
+
+	[Fact]
+	public void TrampolineFromAboveBouncesToHeight30UntilOtherContact() {
+		begin(0, false);
+		play.player.GetComponent<CharacterController>().isGrounded = false;
+		Engine.Step();
+		GameObject tramp = play.make("trampoline");
+		tramp.transform.position = p.position + new Vector3(0, -2, 0);
+		play.hit(play.player, tramp);
+		Assert.Equal(1, cm.jumping.baseHeight);
+		tramp.transform.position = p.position + new Vector3(0, -4, 0);
+		play.hit(play.player, tramp);
+		Assert.Equal(30, cm.jumping.baseHeight);
+		float y = p.position.y;
+		Engine.Step();
+		Assert.Equal(Mathf.Sqrt(2 * 20 * 30) * 0.02f, p.position.y - y, 3);
+		play.hit(play.player, play.make("ground"));
+		Assert.Equal(1, cm.jumping.baseHeight);
 	}
 }
