@@ -1,0 +1,80 @@
+using UnityEngine;
+using Xunit;
+
+public class PuzzleTests {
+	static void press(int button) {
+		play.hit(play.player, GameObject.Find(button + "Btn"));
+		Engine.Step(22);
+	}
+
+	static bool down(int button) { return GameObject.Find(button + "Btn").GetComponent<buttonBehavior>().amIDown; }
+
+	[Fact]
+	public void ButtonsInTheOrderOneToFourStartThePlatformsAndGiveTwentyPoints() {
+		play.start(0);
+		Transform mp = GameObject.Find("metalPlatform1").transform;
+		press(2);
+		Engine.Step(22);
+		Assert.False(down(2));
+		press(1);
+		press(3);
+		Engine.Step(22);
+		Assert.False(down(1));
+		Assert.False(down(3));
+		Engine.Step(10);
+		Assert.Equal(Vector3.zero, mp.position);
+		Assert.Equal("0 points", play.text("LivesText"));
+
+		for (int i = 1; i <= 4; i++) {
+			press(i);
+		}
+		Assert.Equal("20 points", play.text("LivesText"));
+		Engine.Step(10);
+		Assert.True(mp.position.z > 0);
+	}
+
+	[Fact]
+	public void TheLeverPowersTheElevatorWhichAClickSendsUpAndTheBottomTriggerCallsDown() {
+		play.start(1);
+		GameObject p = play.player, ele = play.make("elevator", typeof(AudioSource), typeof(AudioSource), typeof(elevatorScript));
+		elevatorScript es = ele.GetComponent<elevatorScript>();
+		es.distance = 50;
+		es.speedMultiplier = 5;
+		switchToggle lever = play.make("lever", typeof(switchToggle)).GetComponent<switchToggle>();
+		lever.elevator = ele;
+		GameObject leverTrigger = play.make("leverTrigger", typeof(AudioSource), typeof(AudioSource), typeof(switchTrigger));
+		leverTrigger.GetComponent<switchTrigger>().bSwitch = lever.gameObject;
+		normEleTrigger bottom = play.make("bottomTrigger", typeof(normEleTrigger)).GetComponent<normEleTrigger>();
+		bottom.elevator = ele;
+		Engine.Step();
+
+		play.hit(p, ele);
+		Assert.Equal("No power to elevator!", play.text("infoText"));
+		play.stay(leverTrigger, p);
+		Assert.Equal("Click to throw switch", play.text("infoText"));
+		Input.Press("Mouse0");
+		play.stay(leverTrigger, p);
+		Input.Release("Mouse0");
+		Engine.Step(90);
+		Assert.True(es.isEnabled);
+
+		play.hit(p, ele);
+		Assert.Equal("Click to start elevator", play.text("infoText"));
+		Input.Press("Mouse0");
+		play.hit(p, ele);
+		Input.Release("Mouse0");
+		Engine.Step(60);
+		Assert.True(es.atTop);
+		Assert.False(es.isMoving);
+		Assert.Equal(5, ele.transform.position.y, 3);
+		Assert.True(ele.GetComponents<AudioSource>()[1].isPlaying);
+
+		play.enter(bottom.gameObject, p);
+		Engine.Step(60);
+		Assert.False(es.atTop);
+		Assert.Equal(0, ele.transform.position.y, 3);
+		play.enter(bottom.gameObject, p);
+		Engine.Step(5);
+		Assert.False(es.isMoving);
+	}
+}
