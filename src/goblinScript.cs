@@ -59,10 +59,11 @@ public class goblinScript : MonoBehaviour {
 
 	void FixedUpdate() {
 
-		//check if second hit, and die
+		//check if second hit, and die; disabling stops FixedUpdate so Die starts (and pays) once
 
 		if (health <= 0 && dying) {
 			StartCoroutine ("Die");
+			enabled = false;
 		}
 
 

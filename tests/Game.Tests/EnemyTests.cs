@@ -37,3 +37,43 @@ public class EnemyTests {
 		Assert.Equal("Congratulations!\n You beat the game!", play.text("infoText"));
 	}
 }
+
+public class GoblinTests {
+	static goblinScript goblin(Vector3 at) {
+		GameObject g = play.make("goblin", typeof(CharacterController), typeof(AudioSource), typeof(AudioSource));
+		g.transform.position = at;
+		island.make("pCylinder1", g).AddComponent<MeshRenderer>();
+		goblinScript gs = g.AddComponent<goblinScript>();
+		gs.player = play.player;
+		gs.myDizzy = island.make("dizzy", g);
+		gs.goblinCreate = new GameObject[0];
+		Engine.Step();
+		return gs;
+	}
+
+	[Fact]
+	public void AGoblinChasesIsStunnedAndDiesFromTwoArrowsForTwentyPoints() {
+		play.start(0);
+		goblinScript gs = goblin(new Vector3(0, 0, 30));
+		Engine.Step(10);
+		Assert.True(gs.transform.position.z < 29);
+		GameObject stunCollider = GameObject.Find("Main Player").transform.Find("stunCollider").gameObject;
+		play.enter(gs.gameObject, stunCollider);
+		Vector3 stunned = gs.transform.position;
+		Engine.Step(10);
+		Assert.Equal(stunned, gs.transform.position);
+		Assert.True(gs.myDizzy.activeSelf);
+
+		GameObject arrow = GameObject.Find("arrow1");
+		AudioSource ouch = gs.GetComponents<AudioSource>()[1];
+		ouch.Stop();
+		play.enter(gs.gameObject, arrow);
+		play.enter(gs.gameObject, arrow);
+		Assert.Equal(1, gs.health);
+		ouch.Stop();
+		play.enter(gs.gameObject, arrow);
+		Engine.Step(40);
+		Assert.False(gs);
+		Assert.Equal("20 points", play.text("LivesText"));
+	}
+}
