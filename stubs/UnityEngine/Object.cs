@@ -121,8 +121,10 @@ namespace UnityEngine {
 			Engine.advance(c);
 			return c;
 		}
+		// A method that is not an iterator is simply called.
 		public Coroutine StartCoroutine(string method) {
-			return StartCoroutine((System.Collections.IEnumerator)Engine.call(this, method, null));
+			System.Collections.IEnumerator routine = Engine.call(this, method, null) as System.Collections.IEnumerator;
+			return routine == null ? null : StartCoroutine(routine);
 		}
 	}
 }

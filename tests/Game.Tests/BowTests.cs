@@ -1,0 +1,64 @@
+using UnityEngine;
+using Xunit;
+
+public class BowTests {
+	static int state(string arrow) { return GameObject.Find(arrow).GetComponent<arrowScript>().getState(); }
+
+	[Fact]
+	public void FireLoosesOneArrowAPressAfterAFifthOfASecond() {
+		play.start(0);
+		Engine.Step(200);
+		Input.Press("Fire");
+		Engine.Step();
+		Assert.NotEqual(0, state("arrow1"));
+		Engine.Step(20);
+		Assert.Equal(0, state("arrow2"));
+		Input.Release("Fire");
+		Engine.Step();
+		Input.Press("Fire");
+		Engine.Step();
+		Assert.NotEqual(0, state("arrow2"));
+		Input.Release("Fire");
+		Engine.Step();
+		Input.Press("Fire");
+		Engine.Step();
+		Assert.Equal(0, state("arrow3"));
+		Input.Release("Fire");
+		Engine.Step(12);
+		Input.Press("Fire");
+		Engine.Step();
+		Input.Release("Fire");
+		Assert.NotEqual(0, state("arrow3"));
+	}
+
+	static bool boards(params char[] order) {
+		play.start(0);
+		targetCode tc = play.make("targetCode", typeof(targetCode)).GetComponent<targetCode>();
+		GameObject[] t = new GameObject[4];
+		for (int i = 0; i < 4; i++) {
+			t[i] = play.make("target" + "ABCD"[i], typeof(targetScript));
+		}
+		tc.targetA = t[0]; tc.targetB = t[1]; tc.targetC = t[2]; tc.targetD = t[3];
+		tc.lives1 = tc.lives2 = tc.lives3 = play.make("livesBoard");
+		tc.points1 = tc.points2 = tc.points3 = play.make("pointsBoard");
+		tc.lives1.SetActive(false);
+		tc.points1.SetActive(false);
+		Engine.Step();
+		foreach (char c in order) {
+			play.collide(t[c - 'A'], GameObject.Find("arrow1"));
+			Engine.Step();
+		}
+		Engine.Step();
+		Assert.Equal("20 points", play.text("LivesText"));
+		Assert.False(tc);
+		Assert.False(tc.lives1.activeSelf);
+		return tc.points1.activeSelf;
+	}
+
+	[Fact]
+	public void TargetsGiveFivePointsAndShowTheBoardsOnlyInTheOrderADBC() {
+		Assert.True(boards('A', 'D', 'B', 'C'));
+		Assert.False(boards('A', 'B', 'D', 'C'));
+		Assert.False(boards('D', 'A', 'B', 'C'));
+	}
+}
