@@ -52,12 +52,23 @@ public class GoblinTests {
 	}
 
 	[Fact]
-	public void AGoblinChasesIsStunnedAndDiesFromTwoArrowsForTwentyPoints() {
+	public void AGoblinChasesIsStunnedByTheStunWithItsCooldownAndDiesFromTwoArrowsForTwentyPoints() {
 		play.start(0);
 		goblinScript gs = goblin(new Vector3(0, 0, 30));
 		Engine.Step(10);
 		Assert.True(gs.transform.position.z < 29);
-		GameObject stunCollider = GameObject.Find("Main Player").transform.Find("stunCollider").gameObject;
+		GameObject stunCollider = play.player.transform.Find("stunCollider").gameObject;
+		play.hit(play.player, GameObject.Find("stunPowerUp"));
+		Input.Press("Stun");
+		Engine.Step();
+		Assert.True(stunCollider.activeSelf);
+		Engine.Step(21);
+		Assert.False(stunCollider.activeSelf);
+		Engine.Step(10);
+		Assert.False(stunCollider.activeSelf);
+		Engine.Step(45);
+		Input.Release("Stun");
+		Assert.True(stunCollider.activeSelf);
 		play.enter(gs.gameObject, stunCollider);
 		Vector3 stunned = gs.transform.position;
 		Engine.Step(10);
