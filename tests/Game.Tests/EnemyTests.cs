@@ -88,3 +88,39 @@ public class GoblinTests {
 		Assert.Equal("20 points", play.text("LivesText"));
 	}
 }
+
+public class BossTests {
+	[Fact]
+	public void APyramidBossWeakPointShrinksPerArrowTakesTwoForAGoldenOneAndItsDeathPaysFiveHundred() {
+		play.start(0);
+		GameObject boss = play.make("pyramidBoss", typeof(Rigidbody), typeof(AudioSource), typeof(AudioSource));
+		GameObject wp = play.make("weakPoint", typeof(AudioSource), typeof(MeshRenderer), typeof(MBWeakPoint));
+		MBWeakPoint wps = wp.GetComponent<MBWeakPoint>();
+		wps.colors = new Texture2D[0];
+		wps.hitPoints = 4;
+		pyramidBoss pb = boss.AddComponent<pyramidBoss>();
+		pb.bossBody = island.make("body", boss);
+		pb.bossBody.AddComponent<MeshRenderer>().materials = new Material[] { new Material(), new Material() };
+		pb.shock = island.make("shock", boss);
+		pb.shock.AddComponent<MeshRenderer>();
+		pb.mainPlayer = play.player;
+		pb.weakPoint = wp;
+		Engine.Step();
+
+		GameObject arrow = GameObject.Find("arrow1");
+		play.collide(wp, arrow);
+		Engine.Step(11);
+		Assert.Equal(3, wps.hitPoints);
+		Assert.Equal(0.8f, wp.transform.localScale.x, 3);
+		play.hit(play.player, GameObject.Find("goldenArrows"));
+		for (int i = 0; i < 2; i++) {
+			play.collide(wp, arrow);
+			Engine.Step(11);
+		}
+		Assert.Equal(-1, wps.hitPoints);
+		Assert.Equal(0.8f * 0.64f * 0.64f, wp.transform.localScale.x, 3);
+		Engine.Step(12);
+		Assert.False(boss);
+		Assert.Equal("500 points", play.text("LivesText"));
+	}
+}
