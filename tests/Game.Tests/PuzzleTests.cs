@@ -7,6 +7,16 @@ public class PuzzleTests {
 		Engine.Step(22);
 	}
 
+	// Touches once to read the prompt, then touches again with the left button held.
+	static string click(System.Action touch) {
+		touch();
+		string prompt = play.text("infoText");
+		Input.Press("Mouse0");
+		touch();
+		Input.Release("Mouse0");
+		return prompt;
+	}
+
 	static bool down(int button) { return GameObject.Find(button + "Btn").GetComponent<buttonBehavior>().amIDown; }
 
 	[Fact]
@@ -50,19 +60,11 @@ public class PuzzleTests {
 
 		play.hit(p, ele);
 		Assert.Equal("No power to elevator!", play.text("infoText"));
-		play.stay(leverTrigger, p);
-		Assert.Equal("Click to throw switch", play.text("infoText"));
-		Input.Press("Mouse0");
-		play.stay(leverTrigger, p);
-		Input.Release("Mouse0");
+		Assert.Equal("Click to throw switch", click(() => play.stay(leverTrigger, p)));
 		Engine.Step(90);
 		Assert.True(es.isEnabled);
 
-		play.hit(p, ele);
-		Assert.Equal("Click to start elevator", play.text("infoText"));
-		Input.Press("Mouse0");
-		play.hit(p, ele);
-		Input.Release("Mouse0");
+		Assert.Equal("Click to start elevator", click(() => play.hit(p, ele)));
 		Engine.Step(60);
 		Assert.True(es.atTop);
 		Assert.False(es.isMoving);
