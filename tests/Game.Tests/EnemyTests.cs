@@ -15,10 +15,7 @@ public class EnemyTests {
 		play.enter(stop, fBoss);
 		Assert.True(shot.getEnabled());
 
-		GameObject sea = play.make("sea");
-		sea.tag = "Death";
-		play.hit(p, sea);
-		Engine.Step();
+		play.die(p);
 		Assert.Equal(start, fBoss.transform.position);
 		Assert.False(shot.getEnabled());
 		Engine.Step(50);

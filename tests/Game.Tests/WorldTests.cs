@@ -2,13 +2,6 @@ using UnityEngine;
 using Xunit;
 
 public class WorldTests {
-	static void die(GameObject p) {
-		GameObject sea = play.make("sea");
-		sea.tag = "Death";
-		play.hit(p, sea);
-		Engine.Step();
-	}
-
 	[Fact]
 	public void DeathRespawnsAtTheCheckpointAndCostsALifeUntilGameOver() {
 		play.start(1);
@@ -24,17 +17,17 @@ public class WorldTests {
 		p.transform.rotation = Quaternion.identity;
 		play.enter(point, p);
 		p.transform.position = new Vector3(50, 0, 50);
-		die(p);
+		play.die(p);
 		Assert.Equal(new Vector3(8, 10, 9), p.transform.position);
 		Assert.Equal(90, p.transform.eulerAngles.y, 2);
 		Assert.Equal("Lives = 4", play.text("LivesText"));
 
 		for (int i = 0; i < 4; i++) {
-			die(p);
+			play.die(p);
 		}
 		Assert.Equal("Lives = 0", play.text("LivesText"));
 		p.transform.position = Vector3.one;
-		die(p);
+		play.die(p);
 		Assert.Equal(Vector3.one, p.transform.position);
 		Assert.Equal("GAME OVER", play.text("infoText"));
 		Assert.Equal("", play.text("LivesText"));
@@ -45,13 +38,13 @@ public class WorldTests {
 		play.start(0);
 		GameObject p = play.player;
 		play.rScript.addPoints(120);
-		die(p);
+		play.die(p);
 		Assert.Equal("70 points", play.text("LivesText"));
 		GameObject spikes = play.make("spikes");
 		spikes.tag = "Respawn";
 		play.enter(p, spikes);
 		Engine.Step();
-		die(p);
+		play.die(p);
 		Assert.Equal("0 points", play.text("LivesText"));
 
 		play.hit(p, play.make("sewerTeleporter"));

@@ -37,6 +37,14 @@ public static class play {
 		}
 	}
 
+	// Walks the player into a Death surface and lets respawn act.
+	public static void die(GameObject p) {
+		GameObject sea = make("sea");
+		sea.tag = "Death";
+		hit(p, sea);
+		Engine.Step();
+	}
+
 	public static void hit(GameObject target, GameObject other) { target.SendMessage("OnControllerColliderHit", new ControllerColliderHit(other)); }
 	public static void collide(GameObject target, GameObject other) { target.SendMessage("OnCollisionEnter", new Collision(other)); }
 	public static void enter(GameObject trigger, GameObject other) { trigger.SendMessage("OnTriggerEnter", other.GetComponent<Collider>()); }
