@@ -80,3 +80,48 @@ public class PuzzleTests {
 		Assert.False(es.isMoving);
 	}
 }
+
+public class SphereTests {
+	[Fact]
+	public void PushedSpheresInBothContainersGiveFiftyPointsOnceSwingTheGatesAndClearThePuzzle() {
+		play.start(0);
+		GameObject p = play.player;
+		GameObject[] spheres = new GameObject[2], boxes = new GameObject[2], gates = new GameObject[2];
+		for (int i = 0; i < 2; i++) {
+			spheres[i] = play.make("metalSphere", typeof(Rigidbody), typeof(AudioSource), typeof(pushSphere), typeof(sphereFall));
+			boxes[i] = play.make("container" + i, typeof(ballContainer));
+			gates[i] = play.make("gate" + i);
+		}
+		spheres[0].transform.position = p.transform.position + new Vector3(0, 0, 3);
+		GameObject w = play.make("ballWatcher", typeof(AudioSource), typeof(ballWatcher));
+		ballWatcher bw = w.GetComponent<ballWatcher>();
+		bw.container1 = boxes[0];
+		bw.container2 = boxes[1];
+		bw.gate1 = gates[0];
+		bw.gate2 = gates[1];
+		Engine.Step();
+
+		play.hit(p, spheres[0]);
+		Assert.Equal(3, spheres[0].GetComponent<Rigidbody>().velocity.z, 3);
+		spheres[0].transform.position = new Vector3(9, -9, 9);
+		play.enter(spheres[0], play.make("sphereRespawn"));
+		Assert.Equal(p.transform.position.z + 3, spheres[0].transform.position.z, 3);
+		play.collide(spheres[0], p);
+		Assert.True(spheres[0].GetComponent<AudioSource>().isPlaying);
+
+		play.enter(boxes[0], spheres[0]);
+		play.enter(boxes[1], spheres[1]);
+		boxes[1].SendMessage("OnTriggerExit", spheres[1].GetComponent<Collider>());
+		Engine.Step(5);
+		Assert.Equal("0 points", play.text("LivesText"));
+		play.enter(boxes[1], spheres[1]);
+		Engine.Step();
+		Assert.Equal("50 points", play.text("LivesText"));
+		Assert.True(w.GetComponent<AudioSource>().isPlaying);
+		Engine.Step(109);
+		Assert.Equal(250, gates[0].transform.eulerAngles.y, 0);
+		Engine.Step(103);
+		Assert.True(boxes[0] == null && boxes[1] == null && w == null);
+		Assert.Equal("50 points", play.text("LivesText"));
+	}
+}
