@@ -50,7 +50,7 @@ public class pyramidBoss2 : MonoBehaviour {
 
 	void FixedUpdate () {
 		
-		if (wpScript.hitPoints == 0){
+		if (wpScript.hitPoints <= 0){
 			StartCoroutine(Die());
 		}
 		Vector3 t = new Vector3(mainPlayer.transform.position.x,transform.position.y,mainPlayer.transform.position.z);

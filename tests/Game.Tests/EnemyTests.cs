@@ -87,37 +87,70 @@ public class GoblinTests {
 }
 
 public class BossTests {
+	// Builds a pyramid boss of type T as the scene holds it: a body with two materials, a shock
+	// ring and a weak point with the given hit points.
+	static T pyramid<T>(int hitPoints) where T : MonoBehaviour, new() {
+		GameObject boss = play.make(typeof(T).Name, typeof(Rigidbody), typeof(AudioSource), typeof(AudioSource));
+		GameObject wp = play.make("weakPoint", typeof(AudioSource), typeof(MeshRenderer), typeof(MBWeakPoint));
+		wp.GetComponent<MBWeakPoint>().colors = new Texture2D[0];
+		wp.GetComponent<MBWeakPoint>().hitPoints = hitPoints;
+		GameObject body = island.make("body", boss);
+		body.AddComponent<MeshRenderer>().materials = new Material[] { new Material(), new Material() };
+		GameObject shock = island.make("shock", boss);
+		shock.AddComponent<MeshRenderer>();
+		T pb = boss.AddComponent<T>();
+		foreach (var f in new[] { ("bossBody", body), ("shock", shock), ("mainPlayer", play.player), ("weakPoint", wp) }) {
+			typeof(T).GetField(f.Item1).SetValue(pb, f.Item2);
+		}
+		Engine.Step();
+		return pb;
+	}
+
+	static void shoot(GameObject wp, int times) {
+		for (int i = 0; i < times; i++) {
+			play.collide(wp, GameObject.Find("arrow1"));
+			Engine.Step(11);
+		}
+	}
+
 	[Fact]
 	public void APyramidBossWeakPointShrinksPerArrowTakesTwoForAGoldenOneAndItsDeathPaysFiveHundred() {
 		play.start(0);
-		GameObject boss = play.make("pyramidBoss", typeof(Rigidbody), typeof(AudioSource), typeof(AudioSource));
-		GameObject wp = play.make("weakPoint", typeof(AudioSource), typeof(MeshRenderer), typeof(MBWeakPoint));
+		pyramidBoss pb = pyramid<pyramidBoss>(4);
+		GameObject wp = pb.weakPoint;
 		MBWeakPoint wps = wp.GetComponent<MBWeakPoint>();
-		wps.colors = new Texture2D[0];
-		wps.hitPoints = 4;
-		pyramidBoss pb = boss.AddComponent<pyramidBoss>();
-		pb.bossBody = island.make("body", boss);
-		pb.bossBody.AddComponent<MeshRenderer>().materials = new Material[] { new Material(), new Material() };
-		pb.shock = island.make("shock", boss);
-		pb.shock.AddComponent<MeshRenderer>();
-		pb.mainPlayer = play.player;
-		pb.weakPoint = wp;
-		Engine.Step();
 
-		GameObject arrow = GameObject.Find("arrow1");
-		play.collide(wp, arrow);
-		Engine.Step(11);
+		shoot(wp, 1);
 		Assert.Equal(3, wps.hitPoints);
 		Assert.Equal(0.8f, wp.transform.localScale.x, 3);
 		play.hit(play.player, GameObject.Find("goldenArrows"));
-		for (int i = 0; i < 2; i++) {
-			play.collide(wp, arrow);
-			Engine.Step(11);
-		}
+		shoot(wp, 2);
 		Assert.Equal(-1, wps.hitPoints);
 		Assert.Equal(0.8f * 0.64f * 0.64f, wp.transform.localScale.x, 3);
 		Engine.Step(12);
-		Assert.False(boss);
+		Assert.False(pb);
+		Assert.Equal("500 points", play.text("LivesText"));
+	}
+
+	[Fact]
+	public void TheSecondPyramidBossStaresJumpsAtThePlayerLandsWithAShockAndAGoldenHitPastZeroPaysFiveHundred() {
+		play.start(0);
+		pyramidBoss2 pb = pyramid<pyramidBoss2>(1);
+		GameObject boss = pb.gameObject, terrain = play.make("Terrain");
+		boss.transform.position = play.player.transform.position + new Vector3(0, 0, 20);
+		play.collide(boss, terrain);
+		Engine.Step(252);
+		Assert.True(boss.GetComponents<AudioSource>()[1].isPlaying);
+		Assert.True(boss.rigidbody.velocity.y > 0);
+		Assert.True(Vector3.Distance(boss.transform.position, play.player.transform.position) < 19.5f);
+		play.collide(boss, terrain);
+		Assert.True(pb.shock.activeSelf);
+		Assert.True(boss.GetComponents<AudioSource>()[0].isPlaying);
+
+		play.hit(play.player, GameObject.Find("goldenArrows"));
+		shoot(pb.weakPoint, 1);
+		Engine.Step(12);
+		Assert.False(pb);
 		Assert.Equal("500 points", play.text("LivesText"));
 	}
 }
