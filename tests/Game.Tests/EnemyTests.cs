@@ -153,4 +153,47 @@ public class BossTests {
 		Assert.False(pb);
 		Assert.Equal("500 points", play.text("LivesText"));
 	}
+
+	[Fact]
+	public void TheMiniBossTracksTheStunStopsItsLaserTheLaserRespawnsThePlayerAndItsDeathOpensTheSewer() {
+		play.start(0);
+		GameObject p = play.player, boss = play.make("MiniBossA"), shot = play.make("laser", typeof(Rigidbody), typeof(AudioSource));
+		GameObject wp = play.make("weakPoint", typeof(AudioSource), typeof(MeshRenderer), typeof(MBWeakPoint));
+		wp.GetComponent<MBWeakPoint>().colors = new Texture2D[0];
+		wp.GetComponent<MBWeakPoint>().hitPoints = 1;
+		boss.transform.position = p.transform.position + new Vector3(0, 0, 20);
+		laser ls = shot.AddComponent<laser>();
+		ls.boss = boss;
+		ls.player = p;
+		miniBoss mb = boss.AddComponent<miniBoss>();
+		mb.player = p;
+		mb.weakPoint = wp;
+		mb.laser = shot;
+		openSewer os = play.make("sewer", typeof(AudioSource), typeof(openSewer)).GetComponent<openSewer>();
+		os.boss = boss;
+		os.sewerCap = play.make("sewerCap");
+		Engine.Step(20);
+		Assert.True(boss.transform.forward.z < -0.99f);
+
+		play.enter(boss, p);
+		Assert.False(shot.activeSelf);
+		Engine.Step(351);
+		Assert.True(shot.activeSelf && shot.GetComponent<AudioSource>().isPlaying);
+		Assert.Equal(boss.transform.position.y - 2, shot.transform.position.y, 3);
+		p.transform.position = new Vector3(100, 0, 100);
+		play.collide(shot, p);
+		Engine.Step();
+		Assert.Equal(play.rScript.myPosition.x, p.transform.position.x, 3);
+
+		play.collide(wp, GameObject.Find("arrow1"));
+		Engine.Step(12);
+		Assert.False(boss);
+		Assert.Equal("250 points", play.text("LivesText"));
+		Engine.Step(51);
+		Assert.False(shot);
+		Assert.True(os.GetComponent<AudioSource>().isPlaying);
+		Assert.NotEqual(0, os.sewerCap.transform.eulerAngles.z, 1);
+		Engine.Step(100);
+		Assert.False(os);
+	}
 }
