@@ -196,4 +196,46 @@ public class BossTests {
 		Engine.Step(100);
 		Assert.False(os);
 	}
+
+	[Fact]
+	public void TheSideStepperWaitsFiveSecondsTurnsAtFencesOnceAHalfSecondRespawnsThePlayerAndFallsToDeathForTenPoints() {
+		play.start(0);
+		GameObject p = play.player, ss = play.make("sideStepper", typeof(Rigidbody), typeof(AudioSource), typeof(Animator)), fence = play.make("picketFence");
+		sideStepper st = ss.AddComponent<sideStepper>();
+		st.movingLeft = true;
+		st.speed = 1;
+		st.tex1 = new Texture2D(1, 1);
+		st.tex2 = new Texture2D(1, 1);
+		st.faceCube = island.make("face", ss);
+		st.faceCube.AddComponent<MeshRenderer>();
+		Rigidbody rb = ss.rigidbody;
+		Engine.Step(249);
+		Assert.Equal(Vector3.zero, rb.velocity);
+		Engine.Step(3);
+		Assert.True(rb.velocity.x > 0 && ss.GetComponent<AudioSource>().isPlaying);
+
+		play.collide(ss, fence);
+		Engine.Step();
+		play.collide(ss, fence);
+		Assert.Same(st.tex2, st.faceCube.renderer.material.mainTexture);
+		Assert.True(rb.velocity.x < 0);
+		Engine.Step(26);
+		play.collide(ss, fence);
+		Assert.Same(st.tex1, st.faceCube.renderer.material.mainTexture);
+
+		p.transform.position = new Vector3(100, 0, 100);
+		play.collide(ss, p);
+		Engine.Step();
+		Assert.Equal(play.rScript.myPosition.x, p.transform.position.x, 3);
+
+		play.enter(ss, play.make("sideStepperDeath"));
+		Engine.Step();
+		Assert.True(rb.useGravity && rb.constraints == RigidbodyConstraints.None && ss.GetComponent<Animator>() == null);
+		GameObject sea = play.make("sea");
+		sea.tag = "Death";
+		play.collide(ss, sea);
+		Engine.Step(12);
+		Assert.False(st);
+		Assert.Equal("10 points", play.text("LivesText"));
+	}
 }
