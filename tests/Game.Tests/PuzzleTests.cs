@@ -79,6 +79,43 @@ public class PuzzleTests {
 		Engine.Step(5);
 		Assert.False(es.isMoving);
 	}
+
+	[Fact]
+	public void TheThreeLevelElevatorStopsAtEachLevelOnAClickAndItsTriggersCallItDownAStopAtATime() {
+		play.start(1);
+		GameObject p = play.player, ele = play.make("specialElevatorA", typeof(BoxCollider), typeof(BoxCollider), typeof(BoxCollider), typeof(BoxCollider), typeof(AudioSource), typeof(AudioSource), typeof(specialElevator));
+		specialElevator se = ele.GetComponent<specialElevator>();
+		se.distanceDown = 50;
+		se.distanceUp = 25;
+		se.speedMultiplier = 5;
+		spEleTrigger low = play.make("lowTrigger", typeof(spEleTrigger)).GetComponent<spEleTrigger>();
+		low.specialElevator = ele;
+		Engine.Step();
+		play.hit(p, ele);
+		Assert.Equal("No power to elevator!", play.text("infoText"));
+		se.isEnabled = true;
+
+		Assert.Equal("Click to start elevator", click(() => play.hit(p, ele)));
+		Engine.Step(10);
+		Assert.True(ele.GetComponents<BoxCollider>()[4].enabled);
+		Engine.Step(42);
+		Assert.Equal(2, se.getState());
+		Assert.Equal(5, ele.transform.position.y, 3);
+		Assert.False(ele.GetComponents<BoxCollider>()[4].enabled);
+		Assert.True(ele.GetComponents<AudioSource>()[1].isPlaying);
+		click(() => play.hit(p, ele));
+		Engine.Step(27);
+		Assert.Equal(7.5f, ele.transform.position.y, 3);
+
+		play.enter(low.gameObject, p);
+		Engine.Step(27);
+		Assert.Equal(6, se.getState());
+		Assert.Equal(5, ele.transform.position.y, 3);
+		play.enter(low.gameObject, p);
+		Engine.Step(52);
+		Assert.Equal(0, se.getState());
+		Assert.Equal(0, ele.transform.position.y, 3);
+	}
 }
 
 public class SphereTests {
