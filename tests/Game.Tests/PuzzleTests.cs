@@ -116,6 +116,57 @@ public class PuzzleTests {
 		Assert.Equal(0, se.getState());
 		Assert.Equal(0, ele.transform.position.y, 3);
 	}
+
+	[Fact]
+	public void GoblinsInAllFiveCorralsWithEveryGateShutRevealTheStairsForFiftyPointsOnceTheSwitchPowersTheGate() {
+		play.start(0);
+		GameObject p = play.player, gv = GameObject.Find("Game Variables"), stairs = play.make("beachStairs");
+		GameObject sw = play.make("gobSwitch", typeof(AudioSource), typeof(AudioSource), typeof(gobSwitchTrigger));
+		sw.GetComponent<gobSwitchTrigger>().throwSwitch = play.make("handle");
+		play.sounds(gv, 2);
+		stairCreate sc = gv.AddComponent<stairCreate>();
+		sc.beachStairs = stairs;
+		stairs.SetActive(false);
+		gobGateOpen[] gates = new gobGateOpen[5];
+		for (int i = 1; i <= 5; i++) {
+			gates[i - 1] = play.make("gateTrigger" + i, typeof(AudioSource), typeof(AudioSource), typeof(gobGateOpen)).GetComponent<gobGateOpen>();
+			gates[i - 1].gSwitchTrigger = i == 1 ? new GameObject[] { sw } : new GameObject[0];
+			gates[i - 1].gate = play.make("gate" + i);
+			typeof(stairCreate).GetField("gate" + i).SetValue(sc, gates[i - 1].gameObject);
+			GameObject corral = play.make("corral" + i, typeof(goblinCorralScript));
+			corral.GetComponent<goblinCorralScript>().numGoblins = 1;
+			typeof(stairCreate).GetField("gCorralGO" + i).SetValue(sc, corral);
+		}
+		Engine.Step();
+		GameObject gate1 = gates[0].gameObject;
+
+		play.stay(gate1, p);
+		Assert.Equal("This gate does not have power!", play.text("infoText"));
+		Assert.Equal("Click to throw switch", click(() => play.stay(sw, p)));
+		Engine.Step(87);
+		Assert.True(sw.GetComponents<AudioSource>()[1].isPlaying);
+		Assert.Equal("Click to open gate", click(() => play.stay(gate1, p)));
+		Engine.Step(111);
+		Assert.True(gates[0].isOpen);
+
+		for (int i = 1; i <= 5; i++) {
+			play.enter(GameObject.Find("corral" + i), play.make("goblin" + i));
+		}
+		GameObject corral1 = GameObject.Find("corral1"), extra = play.make("goblin6");
+		play.enter(corral1, extra);
+		Assert.False(corral1.GetComponent<goblinCorralScript>().isGood);
+		corral1.SendMessage("OnTriggerExit", extra.GetComponent<Collider>());
+		Engine.Step();
+		Assert.False(stairs.activeSelf);
+
+		Assert.Equal("Click to close gate", click(() => play.stay(gate1, p)));
+		Engine.Step(112);
+		Assert.True(stairs.activeSelf);
+		Assert.Equal("50 points", play.text("LivesText"));
+		Engine.Step(250);
+		Assert.False(sc.enabled);
+		Assert.Equal("50 points", play.text("LivesText"));
+	}
 }
 
 public class SphereTests {
