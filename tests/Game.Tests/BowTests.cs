@@ -61,4 +61,38 @@ public class BowTests {
 		Assert.False(boards('A', 'B', 'D', 'C'));
 		Assert.False(boards('D', 'A', 'B', 'C'));
 	}
+
+	[Fact]
+	public void ShootingEveryListedTargetPowersTheGateStartsThePlatformAndEnablesTheWatchersObjects() {
+		play.start(0);
+		GameObject p = play.player, ocean = play.make("respawnBarrierEndOcean"), bridge = play.make("bridge");
+		GameObject[] t = { play.make("targetA", typeof(targetScript)), play.make("targetB", typeof(targetScript)) };
+		targetGate tg = play.make("gateTrigger", typeof(targetGate)).GetComponent<targetGate>();
+		tg.targets = t;
+		tg.gate = play.make("gate");
+		targetPlatform tp = play.make("platformWatcher", typeof(targetPlatform)).GetComponent<targetPlatform>();
+		tp.targets = t;
+		tp.platform = play.make("platform", typeof(crossPlatformScript));
+		targetWatcher tw = play.make("watcher", typeof(targetWatcher)).GetComponent<targetWatcher>();
+		tw.targets = t;
+		tw.toEnable = new GameObject[] { bridge };
+		tw.destroySelf = tw.oceanLast = true;
+		bridge.SetActive(false);
+		Engine.Step();
+
+		play.enter(tg.gameObject, p);
+		Assert.Equal("Gate has no power!", play.text("infoText"));
+		play.collide(t[0], GameObject.Find("arrow1"));
+		Engine.Step(5);
+		Assert.False(bridge.activeSelf || tp.platform.GetComponent<crossPlatformScript>().isEnabled);
+		play.collide(t[1], GameObject.Find("arrow1"));
+		Engine.Step(2);
+		Assert.Equal("10 points", play.text("LivesText"));
+		Assert.True(tp.platform.GetComponent<crossPlatformScript>().isEnabled && bridge.activeSelf && !ocean.activeSelf);
+		Engine.Step(110);
+		Assert.Equal(250, tg.gate.transform.eulerAngles.y, 0);
+		Engine.Step(2);
+		Assert.False(tg || tw);
+		Assert.False(GameObject.Find("Canvas").transform.Find("infoText").gameObject.activeSelf);
+	}
 }
