@@ -36,14 +36,17 @@ public class EnemyTests {
 }
 
 public class GoblinTests {
-	static goblinScript goblin(Vector3 at) {
+	static goblinScript goblin(Vector3 at, goblinTrigger trigger = null) {
 		GameObject g = play.make("goblin", typeof(CharacterController), typeof(AudioSource), typeof(AudioSource));
 		g.transform.position = at;
 		island.make("pCylinder1", g).AddComponent<MeshRenderer>();
 		goblinScript gs = g.AddComponent<goblinScript>();
 		gs.player = play.player;
 		gs.myDizzy = island.make("dizzy", g);
-		gs.goblinCreate = new GameObject[0];
+		gs.goblinCreate = trigger == null ? new GameObject[0] : new GameObject[] { trigger.gameObject };
+		if (trigger != null) {
+			trigger.goblins = new GameObject[] { g };
+		}
 		Engine.Step();
 		return gs;
 	}
@@ -83,6 +86,28 @@ public class GoblinTests {
 		Engine.Step(40);
 		Assert.False(gs);
 		Assert.Equal("20 points", play.text("LivesText"));
+	}
+
+	[Fact]
+	public void AGoblinTriggerSetsTheCheckpointAndShowsItsGoblinsWhichSendThePlayerBackThereAndReturnHome() {
+		play.start(0);
+		GameObject p = play.player;
+		goblinTrigger gt = play.make("goblinTrigger", typeof(goblinTrigger)).GetComponent<goblinTrigger>();
+		goblinScript gs = goblin(new Vector3(0, 0, 30), gt);
+		p.transform.position = new Vector3(5, 0, 5);
+		play.enter(gt.gameObject, p);
+		Assert.Equal(new Vector3(5, 0, 5), play.rScript.myPosition);
+		Assert.False(gs.gameObject.activeSelf);
+		gt.enableDisable = true;
+		play.enter(gt.gameObject, p);
+		Engine.Step(10);
+		Assert.True(gs.transform.position.z < 29);
+
+		p.transform.position = new Vector3(50, 0, 50);
+		play.enter(gs.gameObject, p);
+		Engine.Step();
+		Assert.Equal(new Vector3(5, 10, 5), p.transform.position);
+		Assert.Equal(new Vector3(0, 0, 30), gs.transform.position);
 	}
 }
 
