@@ -31,6 +31,33 @@ public class BowTests {
 		Assert.NotEqual(0, state("arrow3"));
 	}
 
+	[Fact]
+	public void AnArrowFliesStopsAndFadesOnAHitOrAfterTenSeconds() {
+		play.start(0);
+		Engine.Step(200);
+		arrowScript a1 = GameObject.Find("arrow1").GetComponent<arrowScript>();
+		Input.Press("Fire");
+		Engine.Step(10);
+		Input.Release("Fire");
+		Assert.Equal(64, a1.rigidbody.velocity.magnitude, 2);
+		Assert.True(a1.g1.GetComponent<MeshRenderer>().enabled && a1.GetComponent<CapsuleCollider>().enabled);
+		play.collide(a1.gameObject, play.make("wall"));
+		Assert.Equal(0, a1.getState());
+		Assert.Equal(Vector3.zero, a1.rigidbody.velocity);
+		Assert.True(a1.GetComponents<AudioSource>()[3].isPlaying);
+		Engine.Step(26);
+		Assert.False(a1.g1.GetComponent<MeshRenderer>().enabled);
+
+		Input.Press("Fire");
+		Engine.Step();
+		Input.Release("Fire");
+		Engine.Step(498);
+		Assert.Equal(2, a1.getState());
+		Engine.Step(3);
+		Assert.Equal(0, a1.getState());
+		Assert.False(a1.GetComponent<CapsuleCollider>().enabled);
+	}
+
 	static bool boards(params char[] order) {
 		play.start(0);
 		targetCode tc = play.make("targetCode", typeof(targetCode)).GetComponent<targetCode>();
