@@ -112,13 +112,18 @@ public class GoblinTests {
 }
 
 public class BossTests {
+	static GameObject weakPoint(int hitPoints) {
+		GameObject wp = play.make("weakPoint", typeof(AudioSource), typeof(MeshRenderer), typeof(MBWeakPoint));
+		wp.GetComponent<MBWeakPoint>().colors = new Texture2D[0];
+		wp.GetComponent<MBWeakPoint>().hitPoints = hitPoints;
+		return wp;
+	}
+
 	// Builds a pyramid boss of type T as the scene holds it: a body with two materials, a shock
 	// ring and a weak point with the given hit points.
 	static T pyramid<T>(int hitPoints) where T : MonoBehaviour, new() {
 		GameObject boss = play.make(typeof(T).Name, typeof(Rigidbody), typeof(AudioSource), typeof(AudioSource));
-		GameObject wp = play.make("weakPoint", typeof(AudioSource), typeof(MeshRenderer), typeof(MBWeakPoint));
-		wp.GetComponent<MBWeakPoint>().colors = new Texture2D[0];
-		wp.GetComponent<MBWeakPoint>().hitPoints = hitPoints;
+		GameObject wp = weakPoint(hitPoints);
 		GameObject body = island.make("body", boss);
 		body.AddComponent<MeshRenderer>().materials = new Material[] { new Material(), new Material() };
 		GameObject shock = island.make("shock", boss);
@@ -183,9 +188,7 @@ public class BossTests {
 	public void TheMiniBossTracksTheStunStopsItsLaserTheLaserRespawnsThePlayerAndItsDeathOpensTheSewer() {
 		play.start(0);
 		GameObject p = play.player, boss = play.make("MiniBossA"), shot = play.make("laser", typeof(Rigidbody), typeof(AudioSource));
-		GameObject wp = play.make("weakPoint", typeof(AudioSource), typeof(MeshRenderer), typeof(MBWeakPoint));
-		wp.GetComponent<MBWeakPoint>().colors = new Texture2D[0];
-		wp.GetComponent<MBWeakPoint>().hitPoints = 1;
+		GameObject wp = weakPoint(1);
 		boss.transform.position = p.transform.position + new Vector3(0, 0, 20);
 		laser ls = shot.AddComponent<laser>();
 		ls.boss = boss;
