@@ -259,9 +259,7 @@ public class BossTests {
 		play.enter(ss, play.make("sideStepperDeath"));
 		Engine.Step();
 		Assert.True(rb.useGravity && rb.constraints == RigidbodyConstraints.None && ss.GetComponent<Animator>() == null);
-		GameObject sea = play.make("sea");
-		sea.tag = "Death";
-		play.collide(ss, sea);
+		play.collide(ss, play.sea());
 		Engine.Step(12);
 		Assert.False(st);
 		Assert.Equal("10 points", play.text("LivesText"));

@@ -37,11 +37,15 @@ public static class play {
 		}
 	}
 
-	// Walks the player into a Death surface and lets respawn act.
-	public static void die(GameObject p) {
+	public static GameObject sea() {
 		GameObject sea = make("sea");
 		sea.tag = "Death";
-		hit(p, sea);
+		return sea;
+	}
+
+	// Walks the player into a Death surface and lets respawn act.
+	public static void die(GameObject p) {
+		hit(p, sea());
 		Engine.Step();
 	}
 
