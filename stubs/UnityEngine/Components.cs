@@ -4,12 +4,13 @@ using System.Collections.Generic;
 
 namespace UnityEngine {
 
-	// World values only: moving a parent moves its children by as much; rotation is not passed on.
+	// World values kept: moving a parent moves its children by as much, and turning it (rotation or
+	// Rotate) turns their rotation and their offset about it; local angles are relative to the parent.
 	public class Transform : Component {
 		Vector3 pos;
+		Quaternion rot = Quaternion.identity;
 		Transform parentT;
 		internal List<Transform> children = new List<Transform>();
-		public Quaternion rotation = Quaternion.identity;
 		public Vector3 localScale = Vector3.one;
 
 		public Vector3 position {
@@ -22,8 +23,29 @@ namespace UnityEngine {
 				}
 			}
 		}
+		public Quaternion rotation {
+			get { return rot; }
+			set {
+				Quaternion d = value * Quaternion.Inverse(rot);
+				rot = value;
+				foreach (Transform c in children) {
+					c.turn(d, pos);
+				}
+			}
+		}
+		void turn(Quaternion d, Vector3 pivot) {
+			pos = pivot + d * (pos - pivot);
+			rot = d * rot;
+			foreach (Transform c in children) {
+				c.turn(d, pivot);
+			}
+		}
+		public Quaternion localRotation {
+			get { return parentT == null ? rot : Quaternion.Inverse(parentT.rot) * rot; }
+			set { rotation = parentT == null ? value : parentT.rot * value; }
+		}
 		public Vector3 eulerAngles { get { return rotation.eulerAngles; } set { rotation = Quaternion.Euler(value); } }
-		public Vector3 localEulerAngles { get { return eulerAngles; } set { eulerAngles = value; } }
+		public Vector3 localEulerAngles { get { return localRotation.eulerAngles; } set { localRotation = Quaternion.Euler(value); } }
 		public Vector3 forward { get { return rotation * Vector3.forward; } }
 		public Vector3 right { get { return rotation * Vector3.right; } }
 		public Vector3 up { get { return rotation * Vector3.up; } }

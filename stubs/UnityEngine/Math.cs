@@ -62,6 +62,11 @@ namespace UnityEngine {
 				a.w * b.w - a.x * b.x - a.y * b.y - a.z * b.z);
 		}
 
+		public static Quaternion Inverse(Quaternion q) {
+			q = q.unit();
+			return new Quaternion(-q.x, -q.y, -q.z, q.w);
+		}
+
 		public static Vector3 operator *(Quaternion q, Vector3 v) {
 			q = q.unit();
 			Vector3 u = new Vector3(q.x, q.y, q.z);

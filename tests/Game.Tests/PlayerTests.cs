@@ -158,6 +158,17 @@ public class PlayerTests {
 		Engine.Step();
 		Assert.Equal(5, p.eulerAngles.y, 2);
 		Assert.Equal(355, p.Find("Camera").eulerAngles.x, 2);
+		// Turned to face east, the camera and an arrow from the bow look east too.
+		Input.SetAxis("Mouse Y", 0);
+		Engine.Step(17);
+		Input.SetAxis("Mouse X", 0);
+		Assert.Equal(90, p.eulerAngles.y, 2);
+		Assert.Equal(1, Vector3.Dot(p.Find("Camera").forward, p.forward), 2);
+		Input.Press("Fire");
+		Engine.Step(10);
+		Vector3 v = GameObject.Find("arrow1").GetComponent<Rigidbody>().velocity;
+		Assert.Equal(64 * Mathf.Cos(5 * Mathf.Deg2Rad), v.x, 2);
+		Assert.Equal(0, v.z, 2);
 	}
 
 	[Fact]
