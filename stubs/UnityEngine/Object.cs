@@ -27,6 +27,8 @@ namespace UnityEngine {
 		public static void DestroyObject(Object o, float t = 0) { Destroy(o, t); }
 	}
 
+	// SetActive(true) on an inactive object wakes at once the scripts on it and its children that have
+	// not woken yet; Start still waits for the next frame.
 	public sealed class GameObject : Object {
 		internal List<Component> components = new List<Component>();
 		bool active = true;
@@ -69,7 +71,21 @@ namespace UnityEngine {
 		public Renderer renderer { get { return GetComponent<Renderer>(); } }
 		public Rigidbody rigidbody { get { return GetComponent<Rigidbody>(); } }
 
-		public void SetActive(bool value) { active = value; }
+		public void SetActive(bool value) {
+			bool waking = value && !active;
+			active = value;
+			if (waking) {
+				wake();
+			}
+		}
+		void wake() {
+			foreach (MonoBehaviour b in components.OfType<MonoBehaviour>().ToArray()) {
+				Engine.wake(b);
+			}
+			foreach (Transform child in transform.children.ToArray()) {
+				child.gameObject.wake();
+			}
+		}
 		public bool activeSelf { get { return active; } }
 		public bool activeInHierarchy { get { return active && (transform.parent == null || transform.parent.gameObject.activeInHierarchy); } }
 

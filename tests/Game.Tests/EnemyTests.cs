@@ -62,7 +62,9 @@ public class GoblinTests {
 		Input.Press("Stun");
 		Engine.Step();
 		Assert.True(stunCollider.activeSelf);
-		Engine.Step(21);
+		Engine.Step(19);
+		Assert.True(stunCollider.activeSelf);
+		Engine.Step();
 		Assert.False(stunCollider.activeSelf);
 		Engine.Step(10);
 		Assert.False(stunCollider.activeSelf);

@@ -145,7 +145,13 @@ public class WorldTests {
 		log.transform.position = new Vector3(0, 20, 0);
 		log.transform.rotation = Quaternion.Euler(0, 45, 0);
 		trig.GetComponent<logTrigger>().log = log;
+		GameObject held = play.make("heldLog", typeof(Rigidbody), typeof(fallLogScript)), heldTrig = play.make("heldLogTrigger", typeof(logTrigger));
+		held.transform.position = new Vector3(40, 12, 30);
+		held.SetActive(false);
+		heldTrig.GetComponent<logTrigger>().log = held;
 		Engine.Step();
+		play.enter(heldTrig, play.player);
+		Assert.Equal(new Vector3(40, 12, 30), held.transform.position);
 		log.transform.position = Vector3.one;
 		log.transform.rotation = Quaternion.identity;
 		log.rigidbody.velocity = log.rigidbody.angularVelocity = Vector3.one;
