@@ -59,7 +59,7 @@ public class cameraIntro : MonoBehaviour {
             else {
                 CancelInvoke();
                 transform.position = player.transform.position + new Vector3(0, 1.5f, 0);
-                transform.rotation = new Quaternion(0f, 0f, 0f, 0f);
+                transform.rotation = pDirection;
                 m1.enabled = true;
                 m2.enabled = true;
                 // The camera's and the player's mouse look are switched on here. This script never

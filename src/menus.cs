@@ -268,7 +268,7 @@ public class menus : MonoBehaviour {
 	void Update () {
 
 		//if in game pause the game and stay paused unless esc is pressed
-		if(Input.GetKey (KeyCode.Escape) && state != 4) {
+		if(Input.GetKey (KeyCode.Escape) && state < 4) {
 			if (!down) {
 				paused = !paused;
 				down = true;

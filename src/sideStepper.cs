@@ -66,8 +66,8 @@ public class sideStepper : MonoBehaviour {
 	}
 	void OnCollisionEnter(Collision col){
 		if (col.gameObject.name == "picketFence" && canCollide){
-			// Clears every pending Invoke on this component before the debounce is re-armed below.
-			CancelInvoke();
+			// Clears a pending re-arm, not the five-second allowMove, before the debounce is re-armed below.
+			CancelInvoke("yesCollide");
 			canCollide = false;
 			if (movingLeft){
 				myRB.velocity = Vector3.zero;
@@ -92,7 +92,7 @@ public class sideStepper : MonoBehaviour {
 	void OnCollisionStay(Collision col){
 		// Staying in contact with the player also turns the enemy around.
 		if ((col.gameObject.name == "picketFence" || col.gameObject.name == "Main Player") && canCollide){
-			CancelInvoke();
+			CancelInvoke("yesCollide");
 			canCollide = false;
 			if (movingLeft){
 				myRB.velocity = Vector3.zero;

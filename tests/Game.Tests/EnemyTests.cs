@@ -232,14 +232,16 @@ public class BossTests {
 		play.start(0);
 		GameObject p = play.player, ss = play.make("sideStepper", typeof(Rigidbody), typeof(AudioSource), typeof(Animator)), fence = play.make("picketFence");
 		sideStepper st = ss.AddComponent<sideStepper>();
-		st.movingLeft = true;
 		st.speed = 1;
 		st.tex1 = new Texture2D(1, 1);
 		st.tex2 = new Texture2D(1, 1);
 		st.faceCube = island.make("face", ss);
 		st.faceCube.AddComponent<MeshRenderer>();
 		Rigidbody rb = ss.rigidbody;
-		Engine.Step(249);
+		// A fence turn within the first five seconds leaves the start to move pending.
+		Engine.Step(100);
+		play.collide(ss, fence);
+		Engine.Step(149);
 		Assert.Equal(Vector3.zero, rb.velocity);
 		Engine.Step(3);
 		Assert.True(rb.velocity.x > 0 && ss.GetComponent<AudioSource>().isPlaying);

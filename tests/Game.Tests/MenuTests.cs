@@ -18,6 +18,11 @@ public class MenuTests {
 		Engine.Step();
 		Assert.True(GameObject.Find("creditsText"));
 		Assert.False(GameObject.Find("livesGameBtn"));
+		// Escape on the credits does not start play.
+		Input.Press("Escape");
+		Engine.Step();
+		Input.Release("Escape");
+		Assert.True(GameObject.Find("creditsText") && play.menu.getPaused());
 		play.menu.returnButtonClick();
 		Engine.Step();
 		Assert.False(GameObject.Find("creditsText"));

@@ -136,10 +136,15 @@ public class PlayerTests {
 		Assert.False(look(false).enabled || look(true).enabled);
 		// From here only the intro can turn the looks on.
 		play.menu.enabled = false;
-		Engine.Step(60);
+		cameraIntro intro = cam.GetComponent<cameraIntro>();
+		for (int i = 0; i < 60 && intro.enabled; i++) {
+			Engine.Step();
+		}
+		Assert.False(intro.enabled);
 		Assert.True(look(false).enabled && look(true).enabled);
+		// The snap frame sets the camera to the player's position and facing.
 		Assert.Equal(p.position + new Vector3(0, 1.5f, 0), cam.position);
-		Assert.False(cam.GetComponent<cameraIntro>().enabled);
+		Assert.Equal(p.rotation, cam.rotation);
 	}
 
 	[Fact]
