@@ -44,6 +44,7 @@ public class miniBoss : MonoBehaviour {
 
 		if (wpScript.hitPoints <= 0) {
 			StartCoroutine ("Die");
+			enabled = false;
 		}
 
 	}
@@ -52,6 +53,7 @@ public class miniBoss : MonoBehaviour {
 	void OnTriggerEnter() {
 		stunned = true;
 		laser.SetActive(false);
+		CancelInvoke ("resume");
 		Invoke ("resume", 7);
 	}
 

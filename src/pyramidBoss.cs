@@ -49,6 +49,7 @@ public class pyramidBoss : MonoBehaviour {
 
 		if (wpScript.hitPoints <= 0){
 			StartCoroutine(Die());
+			enabled = false;
 		}
 		Vector3 t = new Vector3(mainPlayer.transform.position.x,transform.position.y,mainPlayer.transform.position.z);
 		if (state == 0){

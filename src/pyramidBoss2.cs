@@ -52,6 +52,7 @@ public class pyramidBoss2 : MonoBehaviour {
 		
 		if (wpScript.hitPoints <= 0){
 			StartCoroutine(Die());
+			enabled = false;
 		}
 		Vector3 t = new Vector3(mainPlayer.transform.position.x,transform.position.y,mainPlayer.transform.position.z);
 		if (state == 0){
@@ -103,7 +104,7 @@ public class pyramidBoss2 : MonoBehaviour {
 					bossBody.renderer.materials[1].mainTexture = tex1;
 				}
 				impactSound.Play();
-				shock.SetActive(true);
+				shock.SetActive(state != 4);
 				if (state != 4){
 					StartCoroutine(Fade());
 					StartCoroutine(Expand());

@@ -12,7 +12,9 @@ public class spawnObject : MonoBehaviour {
 	void Awake(){
 		positions = new Vector3[objects.Length];
 		for (int i = 0; i < objects.Length; i++){
-			positions[i] = objects[i].transform.position;
+			if (objects[i] != null){
+				positions[i] = objects[i].transform.position;
+			}
 		}
 	}
 
