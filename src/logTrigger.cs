@@ -8,10 +8,10 @@ public class logTrigger : MonoBehaviour {
 
 	public GameObject log;
 	fallLogScript fls;
-	Rigidbody thisRB;
+	Rigidbody logRB;
 
 	void Awake() {
-		thisRB = log.GetComponent<Rigidbody>();
+		logRB = log.GetComponent<Rigidbody>();
 		fls = log.GetComponent<fallLogScript>();
 	}
 
@@ -21,8 +21,8 @@ public class logTrigger : MonoBehaviour {
 			log.SetActive(true);
 			log.transform.position = fls.initPos;
 			log.transform.rotation = fls.initRotation;
-			thisRB.velocity = Vector3.zero;
-			thisRB.angularVelocity = Vector3.zero;
+			logRB.velocity = Vector3.zero;
+			logRB.angularVelocity = Vector3.zero;
 		}
 
 	}
